@@ -1,6 +1,6 @@
   using UnityEngine;
-using UnityEngine.UI;
 using Holoville.HOTween;
+using AssemblyCSharp;
 
 public class RemoveObstacles : MonoBehaviour {
 

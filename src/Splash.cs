@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using Holoville.HOTween;
 using UnityEngine.SceneManagement;
-using com.ootii.Cameras;
-using UnityEngine.UI;
 
 public class Splash : MonoBehaviour {
 

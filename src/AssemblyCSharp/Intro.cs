@@ -89,6 +89,16 @@ namespace AssemblyCSharp
             Singleton<AndroidAdMobController>.Instance.ShowRewardedVideo();
         }
 
+		private void OnEnable()
+		{
+			Gesture.onSwipingE += Gesture_onSwipingE;
+		}
+
+		private void OnDisable()
+		{
+			Gesture.onSwipingE -= Gesture_onSwipingE;
+		}
+
         private void ShowTempAd()
         {
 			Advertisement.Show();
@@ -215,6 +225,7 @@ namespace AssemblyCSharp
 			else if (action == "ShowTrophyScreen")
 			{
 				TrophyScreen.SetActive(true);
+				CheckTrophies();
 			}
 			else if (action == "HideTrophyScreen")
 			{
@@ -439,11 +450,11 @@ namespace AssemblyCSharp
 			{
 				Trophies[15].SetSprite("Green tick");
 			}
-			if (GameConstants.GetLevelScore(25) >= 0)
+			if (GameConstants.GetLevelScore(25) > 0)
 			{
 				Trophies[16].SetSprite("Green tick");
 			}
-			if (GameConstants.GetLevelScore(50) >= 0)
+			if (GameConstants.GetLevelScore(50) > 0)
 			{
 				Trophies[17].SetSprite("Green tick");
 			}
