@@ -77,7 +77,6 @@ public class BillingResult : Result
 
 public class BillingProduct
 {
-	public string SKU;
 	public float Price;
 }
 
@@ -101,7 +100,7 @@ public class AndroidInAppPurchaseManager : AndroidServiceStandIn
 
 	public readonly BillingInventory Inventory = new BillingInventory();
 
-	public void AddProduct(string sku) { Inventory.products[sku] = new BillingProduct { SKU = sku }; }
+	public void AddProduct(string sku) { Inventory.products[sku] = new BillingProduct(); }
 
 	public void Connect()
 	{

@@ -26,8 +26,7 @@ namespace UnityEngine
 
 	public class Texture2D : Object
 	{
-		public readonly int width, height;
-		public Texture2D(int width, int height, TextureFormat format, bool mipChain) { this.width = width; this.height = height; }
+		public Texture2D(int width, int height, TextureFormat format, bool mipChain) { }
 		public void ReadPixels(Rect source, int destX, int destY) { }
 		public void Apply() { }
 	}

@@ -32,8 +32,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { Engine.Destroy(obj); }
 
 		public static void DontDestroyOnLoad(Object target) { Engine.Keep(target); }
-
-		public override string ToString() { return name; }
 	}
 
 	public sealed class GameObject : Object
