@@ -64,6 +64,8 @@ namespace Holoville.HOTween
 		internal TweenParms parms;
 		float elapsed;
 		float[] from, change;
+		PropertyInfo property;
+		FieldInfo field;
 
 		// A tween whose target's object is destroyed ends.
 		internal bool Gone { get { return target is UnityEngine.Object o && o == null; } }
@@ -77,7 +79,9 @@ namespace Holoville.HOTween
 				return false;
 			if (from == null)
 			{
-				from = Floats(Get());
+				property = target.GetType().GetProperty(parms.property);
+				field = target.GetType().GetField(parms.property);
+				from = Floats(property != null ? property.GetValue(target) : field.GetValue(target));
 				var end = Floats(parms.endValue);
 				change = new float[from.Length];
 				for (int i = 0; i < from.Length; i++)
@@ -127,25 +131,16 @@ namespace Holoville.HOTween
 			return new[] { e.x, e.y, e.z };
 		}
 
-		MemberInfo Member { get { return (MemberInfo)target.GetType().GetProperty(parms.property) ?? target.GetType().GetField(parms.property); } }
-
-		object Get()
-		{
-			var p = Member as PropertyInfo;
-			return p != null ? p.GetValue(target) : ((FieldInfo)Member).GetValue(target);
-		}
-
 		void Set(float[] v)
 		{
-			var p = Member as PropertyInfo;
-			var type = p != null ? p.PropertyType : ((FieldInfo)Member).FieldType;
+			var type = property != null ? property.PropertyType : field.FieldType;
 			object value = type == typeof(Color) ? new Color(v[0], v[1], v[2], v[3])
 				: type == typeof(Quaternion) ? Quaternion.Euler(v[0], v[1], v[2])
 				: (object)new Vector3(v[0], v[1], v[2]);
-			if (p != null)
-				p.SetValue(target, value);
+			if (property != null)
+				property.SetValue(target, value);
 			else
-				((FieldInfo)Member).SetValue(target, value);
+				field.SetValue(target, value);
 		}
 	}
 

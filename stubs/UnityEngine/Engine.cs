@@ -204,7 +204,7 @@ namespace UnityEngine
 		{
 			var source = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<object, object>();
-			var copy = Copy(source, map);
+			var copy = Copy(source, null, map);
 			copy.name = source.name + "(Clone)";
 			foreach (var c in map.Values.OfType<Component>().Where(c => !(c is Transform)).ToArray())
 				RemapFields(c, map);
@@ -213,16 +213,16 @@ namespace UnityEngine
 				copy.transform.localPosition = position.Value;
 				copy.transform.localRotation = rotation.Value;
 			}
-			bool active = copy.activeSelf;
-			copy.SetActive(false);
 			copy.asset = false;
-			copy.SetActive(active);
+			ActiveChanged(copy, false);
 			return (Object)map[original];
 		}
 
-		static GameObject Copy(GameObject source, Dictionary<object, object> map)
+		// Copies the hierarchy asleep: the root as an asset, until Clone has pointed its references at the copies.
+		static GameObject Copy(GameObject source, Transform parent, Dictionary<object, object> map)
 		{
-			var go = new GameObject(source.name) { tag = source.tag, asset = true };
+			var go = new GameObject(source.name) { tag = source.tag, asset = parent is null };
+			go.transform.SetParent(parent);
 			map[source] = go;
 			map[source.transform] = go.transform;
 			go.transform.localPosition = source.transform.localPosition;
@@ -237,15 +237,9 @@ namespace UnityEngine
 				go.components.Add(clone);
 				map[c] = clone;
 			}
-			foreach (var child in source.transform.children)
-			{
-				var childCopy = Copy(child.gameObject, map);
-				childCopy.asset = false;
-				childCopy.transform.SetParent(go.transform);
-				childCopy.transform.localPosition = child.localPosition;
-				childCopy.transform.localRotation = child.localRotation;
-			}
 			go.SetActive(source.activeSelf);
+			foreach (var child in source.transform.children)
+				Copy(child.gameObject, go.transform, map);
 			return go;
 		}
 
