@@ -58,6 +58,7 @@ public static class Scenes
 		levelSelect.EnergyBar = Add<tk2dSlicedSprite>("EnergyBar", Add<Transform>("EnergyMeter", hud).gameObject);
 		Fill(levelSelect, hud, ("EnergyMeterPercentage", 2), ("Pagination", 1));
 		Hide(levelSelect.SwipeGesture, levelSelect.EnergyMeterTut, levelSelect.LoadingPopup);
+		levelSelect.Pagination[0].transform.localPosition = new Vector3(-0.3f, -0.8f, -0.023f);
 		for (int i = 1; i <= 35; i++)
 		{
 			var icon = Add<LevelIcon>("Level_" + i, root);

@@ -40,6 +40,20 @@ public class LevelSelectTests : GameTest
 		Gesture.Swipe(new Vector2(0f, -1f));
 		Engine.Run(1.2f);
 		Assert.Equal(4f, list.localPosition.y, 3);
+		for (int i = 1; i <= 15; i++)
+			GameConstants.SetLevelScore(i, 500);
+		Load("Level Select");
+		list = Find("Level Select").transform;
+		var marker = Script<LevelSelect>("Level Select").Pagination[0].transform;
+		Assert.Equal((4f, -0.4f), (list.localPosition.y, marker.localPosition.y));
+		Engine.Run(1.2f);
+		Assert.Equal(6f, list.localPosition.y, 3);
+		Assert.Equal(-0.2f, marker.localPosition.y, 3);
+		for (int i = 16; i <= 25; i++)
+			GameConstants.SetLevelScore(i, 500);
+		GameConstants.LastPlayedLevel = 25;
+		Load("Level Select");
+		Assert.Equal((10f, 0.2f), (Find("Level Select").transform.localPosition.y, Script<LevelSelect>("Level Select").Pagination[0].transform.localPosition.y));
 	}
 
 	[Fact]

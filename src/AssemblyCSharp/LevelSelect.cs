@@ -67,7 +67,7 @@ namespace AssemblyCSharp
 				}));
 				HOTween.To(Pagination[0].transform, 0.5f, new TweenParms().Prop("localPosition", new Vector3(0f, 0.2f, 0f), true).Delay(0.5f).Ease(EaseType.EaseInOutCirc));
 			}
-			else if (GameConstants.GetLevelScore(25) > 0 && GameConstants.GetLevelScore(26) == 0)
+			else if (GameConstants.GetLevelScore(15) > 0 && GameConstants.GetLevelScore(16) == 0)
 			{
 				ShouldSwipe = false;
 				base.transform.localPosition = new Vector3(0f, 4f, -10f);
@@ -78,7 +78,7 @@ namespace AssemblyCSharp
 				}));
 				HOTween.To(Pagination[0].transform, 0.5f, new TweenParms().Prop("localPosition", new Vector3(0f, 0.2f, 0f), true).Delay(0.5f).Ease(EaseType.EaseInOutCirc));
 			}
-			else if (GameConstants.GetLevelScore(30) > 0 && GameConstants.GetLevelScore(31) == 0)
+			else if (GameConstants.GetLevelScore(20) > 0 && GameConstants.GetLevelScore(21) == 0)
 			{
 				ShouldSwipe = false;
 				base.transform.localPosition = new Vector3(0f, 6f, -10f);
@@ -92,7 +92,7 @@ namespace AssemblyCSharp
 			else if (GameConstants.LastPlayedLevel >= 25)
 			{
 				base.transform.localPosition = new Vector3(0f, 10f, -10f);
-				Pagination[0].transform.localPosition = new Vector3(-0.3f, -0.2f, -0.023f);
+				Pagination[0].transform.localPosition = new Vector3(-0.3f, 0.2f, -0.023f);
 			}
 			else if (GameConstants.LastPlayedLevel >= 20)
 			{
