@@ -31,7 +31,9 @@ public static class Scenes
 		splash.UDLogo.SetActive(false);
 		splash.IPLogo.SetActive(false);
 		var services = Asleep("UDServices");
-		services.AddComponent<UDServices>().ProductsIAPs = Skus;
+		var udServices = services.AddComponent<UDServices>();
+		udServices.ProductsIAPs = Skus;
+		udServices.UnityVideoAdsID = "YOUR_UNITY_ADS_GAME_ID";
 		var save = Asleep("SaveGame");
 		save.AddComponent<SaveGame>();
 		Wake(camera, root, services, save);

@@ -38,6 +38,8 @@ public class Obstacles : MonoBehaviour {
                 if (Player.ShouldSpawnPowerup && !Player.IsChakraSpawned)
                 {
                     int rnd = Random.Range(0, PowerupsPositions.Length);
+                    // OnDisable deactivates every position, so a recycled piece shows this one again.
+                    PowerupsPositions[rnd].gameObject.SetActive(true);
                     // Assumes PowerUpChakra holds at least four prefabs; the upper bound 4 is
                     // exclusive.
                     int idx = Random.Range(0, 4);

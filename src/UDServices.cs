@@ -40,7 +40,7 @@ public class UDServices : MonoBehaviour
         Singleton<AndroidGoogleAnalytics>.Instance.SetTrackerID("YOUR_GA_TRACKER_ID");
 
 
-        UnityEngine.Advertisements.Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID", false);
+        UnityEngine.Advertisements.Advertisement.Initialize(UnityVideoAdsID, IsVideoAdTestMode);
 
         // The key and product list must be set before Init calls Connect, which is why Init is the
         // last step of Start.
@@ -85,6 +85,9 @@ public class UDServices : MonoBehaviour
 
                             };
             UnityEngine.Advertisements.Advertisement.Show("rewardedVideoZone", options);
+            // The result callback comes only once the ad has closed, after this returns, so true
+            // means the ad was shown.
+            state = true;
         }
         else
         {

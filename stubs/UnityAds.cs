@@ -12,7 +12,7 @@ namespace UnityEngine.Advertisements
 
 	public static class Advertisement
 	{
-		public static void Initialize(string gameId, bool testMode) { Debug.Log("Unity Ads: init"); }
+		public static void Initialize(string gameId, bool testMode) { Debug.Log("Unity Ads: init " + gameId + (testMode ? " in test mode" : "")); }
 		public static bool IsReady() { return false; }
 		public static void Show() { Debug.Log("Unity Ads: no ad ready"); }
 		public static void Show(string placementId, ShowOptions options) { Show(); }

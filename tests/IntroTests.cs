@@ -186,7 +186,8 @@ public class IntroTests : GameTest
 		var intro = Script<Intro>("Intro");
 		Tap("OpenLanguageSelect");
 		Assert.True(intro.LanguagePopup.activeSelf);
-		intro.ExitPopup.SetActive(true);
+		Tap("ShowExit");
+		Assert.True(intro.ExitPopup.activeSelf && !Application.hasQuit);
 		Tap("NoToExit");
 		Assert.False(intro.ExitPopup.activeSelf);
 		foreach (var panel in new[] { intro.StoryPanel, intro.TrophyScreen, intro.ExitPopup })
@@ -199,11 +200,8 @@ public class IntroTests : GameTest
 		Assert.False(Application.hasQuit);
 		Escape();
 		Assert.True(Application.hasQuit);
-		foreach (var button in new[] { "ShowExit", "YesToExit" })
-		{
-			Application.hasQuit = false;
-			Tap(button);
-			Assert.True(Application.hasQuit);
-		}
+		Application.hasQuit = false;
+		Tap("YesToExit");
+		Assert.True(Application.hasQuit);
 	}
 }

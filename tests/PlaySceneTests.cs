@@ -190,6 +190,10 @@ public class PlaySceneTests : GameTest
 		Assert.All(obstacles.CoinPatterns, p => Assert.False(p.gameObject.activeSelf));
 		Assert.DoesNotContain(coins, c => HOTween.IsTweening(c));
 		Assert.All(obstacles.PowerupsPositions, p => Assert.False(p.gameObject.activeSelf || p.gameObject.GetComponentInChildren<ParticleSystem>().isPlaying));
+		Player.ShouldSpawnPowerup = true;
+		Player.IsChakraSpawned = false;
+		set.SetActive(true);
+		Assert.Contains(Scenes.All(), o => o.name.StartsWith("PowerUpChakra") && o.activeInHierarchy);
 	}
 
 	[Fact]

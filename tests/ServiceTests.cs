@@ -10,10 +10,14 @@ public class ServiceTests : GameTest
 	public void StartUpRestoresAnOwnedUnlockAll()
 	{
 		AndroidInAppPurchaseManager.Client.SetPaid(UnlockLevels);
-		Load("Splash", 0.2f);
+		Engine.LoadScene("Splash");
+		var services = Script<UDServices>("UDServices");
+		services.UnityVideoAdsID = "1234567";
+		services.IsVideoAdTestMode = true;
+		Engine.Run(0.2f);
 		Assert.True(GameConstants.GetLevelUnlocked(50) && GameConstants.IsLevelUnlockAnimShown(50));
 		Assert.All(Scenes.Skus, sku => Assert.NotNull(AndroidInAppPurchaseManager.Client.Inventory.GetProductDetails(sku)));
-		foreach (var line in new[] { "Analytics: tracking started", "Unity Ads: init", "AdMob: init", "Billing: connecting" })
+		foreach (var line in new[] { "Analytics: tracking started", "Unity Ads: init 1234567 in test mode", "AdMob: init", "Billing: connecting" })
 			Assert.Contains(line, log.ToString());
 	}
 

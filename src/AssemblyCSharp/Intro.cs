@@ -237,7 +237,7 @@ namespace AssemblyCSharp
 			}
 			else if (action == "ShowExit")
 			{
-				Application.Quit();
+				ExitPopup.SetActive(true);
 			}
 			else if (action == "YesToExit")
 			{
