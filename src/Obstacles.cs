@@ -18,14 +18,14 @@ public class Obstacles : MonoBehaviour {
 		for (int i =0;i<6;i++) {
 			int CoinPatternToPresent = Random.Range(0,CoinPatterns.Length);
 			CoinPatterns[CoinPatternToPresent].gameObject.SetActive(true);		
-			foreach (Transform chikoo in CoinPatterns[CoinPatternToPresent])
+			foreach (Transform coin in CoinPatterns[CoinPatternToPresent])
 			{
-				chikoo.gameObject.SetActive(true);
-				if (!HOTween.IsTweening(chikoo))
+				coin.gameObject.SetActive(true);
+				if (!HOTween.IsTweening(coin))
 				{
 					// Relative incremental loop spins each coin 359 degrees every 3 seconds,
 					// forever, until OnDisable kills it.
-					HOTween.To(chikoo, 3f, new TweenParms().Prop("localRotation" ,new Vector3 (0,359,0), true).Ease(EaseType.Linear).Loops(-1, LoopType.IncrementalLoop ).Delay(T+=0.15f));
+					HOTween.To(coin, 3f, new TweenParms().Prop("localRotation" ,new Vector3 (0,359,0), true).Ease(EaseType.Linear).Loops(-1, LoopType.IncrementalLoop ).Delay(T+=0.15f));
 				}		
 			}
 		}
@@ -70,9 +70,9 @@ public class Obstacles : MonoBehaviour {
         for (int i = 0; i < CoinPatterns.Length; i++)
         {
             CoinPatterns[i].gameObject.SetActive(false);
-            foreach (Transform chikoo in CoinPatterns[i])
+            foreach (Transform coin in CoinPatterns[i])
             {
-                HOTween.Kill(chikoo);
+                HOTween.Kill(coin);
             }
         }
         for (int i = 0; i < PowerupsPositions.Length; i++)
