@@ -25,7 +25,7 @@ public class Obstacles : MonoBehaviour {
 				{
 					// Relative incremental loop spins each coin 359 degrees every 3 seconds,
 					// forever, until OnDisable kills it.
-					HOTween.To(coin, 3f, new TweenParms().Prop("localRotation" ,new Vector3 (0,359,0), true).Ease(EaseType.Linear).Loops(-1, LoopType.IncrementalLoop ).Delay(T+=0.15f));
+					HOTween.To(coin, 3f, new TweenParms().Prop("localRotation" ,new Vector3 (0,359,0), true).Ease(EaseType.Linear).Loops(-1, LoopType.Incremental).Delay(T+=0.15f));
 				}		
 			}
 		}
@@ -47,7 +47,7 @@ public class Obstacles : MonoBehaviour {
                     PowerChakra.transform.parent = PowerupsPositions[rnd].gameObject.transform;
                     // Clearing the flag lets only one piece spawn a powerup per request.
                     Player.ShouldSpawnPowerup = false;
-                    HOTween.To(PowerupsPositions[rnd].transform, 1.7f, new TweenParms().Prop("localRotation", new Vector3(0, 359, 0), true).Ease(EaseType.Linear).Loops(-1, LoopType.IncrementalLoop));
+                    HOTween.To(PowerupsPositions[rnd].transform, 1.7f, new TweenParms().Prop("localRotation", new Vector3(0, 359, 0), true).Ease(EaseType.Linear).Loops(-1, LoopType.Incremental));
                 }
 
                 break;

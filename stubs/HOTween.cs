@@ -12,7 +12,7 @@ namespace Holoville.HOTween
 {
 	public enum EaseType { Linear, EaseInOutCirc, EaseOutSine }
 
-	public enum LoopType { Restart, Yoyo, Incremental, IncrementalLoop }
+	public enum LoopType { Restart, Yoyo, Incremental }
 
 	public static class HOTween
 	{
