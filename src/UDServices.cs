@@ -221,8 +221,7 @@ public class UDServices : MonoBehaviour
 
     public static void SubmitLeaderboardScore(int Score)
     {
-        // Widening int to long loses nothing.
-        Singleton<GooglePlayManager>.Instance.SubmitScoreById("YOUR_LEADERBOARD_ID", ((long)Score));
+        Singleton<GooglePlayManager>.Instance.SubmitScoreById("YOUR_LEADERBOARD_ID", Score);
 
     }
 

@@ -145,7 +145,7 @@ namespace AssemblyCSharp
 					// is 9 units wide per point, so 40 energy gives a width of 360.
 					for (int i = 0; i < 5; i++)
 					{
-						EnergyBar.dimensions = new Vector2((float)(GameConstants.EnergyLevel * 9), 100f);
+						EnergyBar.dimensions = new Vector2(GameConstants.EnergyLevel * 9, 100f);
 						tk2dTextMesh tk2dTextMesh = EnergyMeterPercentage[0];
 						string text = GameConstants.EnergyLevel + "%";
 						EnergyMeterPercentage[1].text = text;
