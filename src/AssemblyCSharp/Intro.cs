@@ -146,10 +146,7 @@ namespace AssemblyCSharp
 					for (int i = 0; i < 5; i++)
 					{
 						EnergyBar.dimensions = new Vector2(GameConstants.EnergyLevel * 9, 100f);
-						tk2dTextMesh tk2dTextMesh = EnergyMeterPercentage[0];
-						string text = GameConstants.EnergyLevel + "%";
-						EnergyMeterPercentage[1].text = text;
-						tk2dTextMesh.text = text;
+						EnergyMeterPercentage[0].text = EnergyMeterPercentage[1].text = GameConstants.EnergyLevel + "%";
 						yield return new WaitForSeconds(0.05f);
 					}
 					// The fade-out finishes before the static hand-off values are set and the

@@ -33,8 +33,7 @@ namespace AssemblyCSharp
 			{
 				LoadingText.text = "Loading...";
 			}
-			GameObject gameObject = LoadingText.gameObject;
-            gameObject.GetComponent<tk2dButton>().enabled = false;
+            LoadingText.GetComponent<tk2dButton>().enabled = false;
             // This always loads Cities, whatever LoadThisScene holds.
             Application.LoadLevel("Cities");
 		}
