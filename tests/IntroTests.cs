@@ -3,7 +3,7 @@ using AssemblyCSharp;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 9: the Splash start and the Intro menu.
+// The Splash start and the Intro menu.
 public class IntroTests : GameTest
 {
 	[Fact]

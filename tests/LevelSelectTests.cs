@@ -3,7 +3,7 @@ using Holoville.HOTween;
 using UnityEngine;
 using Xunit;
 
-// Jobs 10 to 15: Level Select and Loading.
+// Level Select and Loading.
 public class LevelSelectTests : GameTest
 {
 	[Fact]

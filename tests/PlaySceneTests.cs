@@ -4,7 +4,7 @@ using Holoville.HOTween;
 using UnityEngine;
 using Xunit;
 
-// Jobs 22 to 31: the play-scene scripts, with the player's state that the missing player logic would set.
+// The play-scene scripts, with the player's state given as the player's own logic would set it.
 public class PlaySceneTests : GameTest
 {
 	static CameraFollow City(string city, int level)

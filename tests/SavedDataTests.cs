@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Job 32: the saved data.
+// The saved data.
 public class SavedDataTests : GameTest
 {
 	[Fact]

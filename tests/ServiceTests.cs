@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 20 and 21: the services object and its calls.
+// The services object and its calls.
 public class ServiceTests : GameTest
 {
 	const string UnlockLevels = "com.dallarix.chakraworldsiege.unlocklevels";

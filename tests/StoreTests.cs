@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 16 to 19: the Store.
+// The Store.
 public class StoreTests : GameTest
 {
 	const string CoinPack3 = "com.dallarix.chakraworldsiege.coinpack3", UnlockLevels = "com.dallarix.chakraworldsiege.unlocklevels";
